@@ -1,4 +1,5 @@
 using UnityEngine;
+using Unibill.Impl;
 
 /// <summary>
 /// A single persistent instance that holds ad app ids and signatures for iTunes, Google Play and
@@ -27,7 +28,23 @@ public class CustomChartBoostManager : CustomUnitySingletonPersistent<CustomChar
 	
     void Start () 
     {
-
+        switch (Unibiller.BillingPlatform)
+        {
+        case BillingPlatform.AppleAppStore:
+            Chartboost.init(iTunesAppId, iTunesAppSignature);
+            break;
+        case BillingPlatform.AmazonAppStore:
+            Chartboost.init(amazonAppId, amazonAppSignature);
+            break;
+        default:
+            Chartboost.init(googlePlayAppId, googlePlayAppSignature);
+            break;
+        }
+        Chartboost.didCloseInterstitial += delegate(string location)
+        {
+            enableUI();
+        };
+        isInitialized = true;
 	}
 
     public void Update()
@@ -42,21 +59,29 @@ public class CustomChartBoostManager : CustomUnitySingletonPersistent<CustomChar
 
     private void disableUI()
     {
-
+        cameras = FindObjectsOfType<UICamera>();
+        foreach (UICamera uiCamera in cameras)
+        {
+            uiCamera.enabled = false;
+        }
     }
 
     private void enableUI()
     {
-
+        foreach (UICamera uiCamera in cameras)
+        {
+            uiCamera.enabled = true;
+        }
     }
 
     public void ShowInterstitialAd()
     {
-
+        disableUI();
+        Chartboost.showInterstitial(LOCATION_DEF);
     }
 
     public void ShowMoreApsAd()
     {
-
+        Chartboost.showMoreApps(LOCATION_DEF);
     }
 }

@@ -24,8 +24,8 @@ public class LevelUIManager : CustomUnitySingleton<LevelUIManager> {
 	
 	// Use this for initialization
 	void Start () {
-		// The stored flag picks the camera: true is free, false is classic.
-		CustomUnitySingleton<CameraManager>.Instance.type = (DataManager.Instance.persistentObject.cameraType) ? CameraManager.GameCameraType.free : CameraManager.GameCameraType.classic;
+		// The stored flag picks the camera: true is free, false is locked.
+		CustomUnitySingleton<CameraManager>.Instance.type = (DataManager.Instance.persistentObject.cameraType) ? CameraManager.GameCameraType.free : CameraManager.GameCameraType.locked;
 		cameraButton.value = DataManager.Instance.persistentObject.cameraType;
 		pausePanel.gameObject.SetActive(false);
 		completePanel.gameObject.SetActive(false);
@@ -170,7 +170,7 @@ public class LevelUIManager : CustomUnitySingleton<LevelUIManager> {
 		if (!CameraManager.Instance.isAnimating) {
 			DataManager.Instance.persistentObject.cameraType = cameraButton.value;
 			DataManager.Instance.saveProgress(true);
-			CameraManager.Instance.type = (DataManager.Instance.persistentObject.cameraType) ? CameraManager.GameCameraType.free : CameraManager.GameCameraType.classic;
+			CameraManager.Instance.type = (DataManager.Instance.persistentObject.cameraType) ? CameraManager.GameCameraType.free : CameraManager.GameCameraType.locked;
 			if (CameraManager.Instance.type == CameraManager.GameCameraType.free && showCameraTutorial) {
 				freeCameraTut.SetActive(true);
 				showCameraTutorial = false;

@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class IsPressedButton : MonoBehaviour {
+	
+	public bool isPressed;
+	
+	void OnPress(bool isDown) {
+		isPressed = isDown;
+	}
+}

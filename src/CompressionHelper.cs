@@ -21,9 +21,8 @@ using ICSharpCode.SharpZipLib.Zip.Compression.Streams;
 					dstrm.Close();
 					break;
 				}
-				// GetBuffer returns the whole backing array, which can run past the written
-				// length, so the Base64 text may carry trailing zero bytes.
-				return technique + ":" + Convert.ToBase64String(strm.GetBuffer());
+				// ToArray holds only the bytes written.
+				return technique + ":" + Convert.ToBase64String(strm.ToArray());
 			}
 		}
 

@@ -99,8 +99,7 @@ public class DataManager : CustomSingleton<DataManager>
 			currentPack ++;
 			currentLevel = 0;
 		}
-		
-		if(currentLevel < 11)
+		else if(currentLevel < 11)
 		{
 			currentLevel ++;
 		}

@@ -29,11 +29,11 @@ public class FramesAnimation : MonoBehaviour {
 				// of zero or less advances one frame per update.
 				mDelta = (rate > 0f) ? mDelta - rate : 0f;
 				mIndex += direction;
-				// Index 0 counts as an end too, so reverse play wraps or stops on reaching the
-				// first frame.
-				if (mIndex >= textures.Length || mIndex <= 0) {
+				// Reverse play ends below the first frame, so frame 0 is shown before it wraps or
+				// stops.
+				if (mIndex >= textures.Length || mIndex < 0) {
 					if (loop) {
-						mIndex = (mIndex <= 0) ? textures.Length - 1 : 0;
+						mIndex = (mIndex < 0) ? textures.Length - 1 : 0;
 					} else {
 						mActive = false;
 					}

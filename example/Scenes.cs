@@ -129,6 +129,7 @@ public static class Scenes
 		managers();
 		GameObject car = make("PlayerCar");
 		car.AddComponent<Rigidbody>();
+		car.AddComponent<Collider>();
 		car.AddComponent<CarCollider>();
 		MobileController1 controller = car.AddComponent<MobileController1>();
 		controller.wheels = many(4, i => add<WheelCollider>("Wheel" + (i + 1), car.transform));

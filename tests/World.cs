@@ -20,6 +20,7 @@ public abstract class World
 		Host.Clear();
 		typeof(CustomSingleton<DataManager>).GetField("instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
 		Application.isWebPlayer = false;
+		AddCoins.site = "http://127.0.0.1:1";
 		Unibiller.BillingPlatform = BillingPlatform.GooglePlay;
 		Scenes.register();
 	}
@@ -34,6 +35,28 @@ public abstract class World
 	{
 		Application.LoadLevel(scene);
 		Host.Frame();
+	}
+
+	/// <summary>Runs frames for that many seconds of game time.</summary>
+	protected static void wait(float seconds)
+	{
+		for (float t = 0f; t < seconds; t += 0.02f)
+		{
+			Host.Frame();
+		}
+	}
+
+	protected static bool exists(string name)
+	{
+		return System.Array.Exists(Object.FindObjectsOfType<Transform>(), t => t.gameObject.name == name);
+	}
+
+	/// <summary>Loads Map_1_1, skips the intro and runs until the start flag is down.</summary>
+	protected static void startLevel()
+	{
+		load("Map_1_1");
+		LevelUIManager.Instance.skipIntro();
+		Assert.True(Host.RunUntil(() => ParkingManager.Instance.currentState == ParkingManager.ParkingState.Game));
 	}
 
 	/// <summary>Runs frames until the transition started by a click has ended.</summary>

@@ -24,11 +24,14 @@ public static class Program
 		LevelUIManager.Instance.skipIntro();
 		Host.RunUntil(() => ParkingManager.Instance.currentState == ParkingManager.ParkingState.Game);
 		Console.WriteLine("The start flag is down: driving");
+		GameObject car = ParkingManager.Instance.playerCar;
+		car.SendMessage("OnCollisionEnter", new Collision {
+			relativeVelocity = new Vector3(0.05f, 0f, 0f), contacts = new[] { new ContactPoint { thisCollider = car.GetComponent<Collider>() } } });
 
 		foreach (GameObject spot in ParkingManager.Instance.parkingSpotArray)
 		{
-			ParkingManager.Instance.playerCar.transform.position = spot.transform.position;
-			ParkingManager.Instance.playerCar.transform.rotation = spot.transform.rotation;
+			car.transform.position = spot.transform.position;
+			car.transform.rotation = spot.transform.rotation;
 			Host.Frame();
 		}
 		bool won = Host.RunUntil(() => scoreboard.hits.Count > 0);

@@ -46,11 +46,12 @@ public static class Unibiller
 	public static void initiatePurchase(string id, string developerPayload)
 	{
 		PurchasableItem item = GetPurchasableItemById(id);
-		Action<PurchasableItem> outcome = paid.Contains(id) ? onPurchaseComplete : onPurchaseFailed;
-		if (paid.Contains(id))
+		bool isPaid = paid.Contains(id);
+		if (isPaid)
 		{
 			item.purchaseCount++;
 		}
+		Action<PurchasableItem> outcome = isPaid ? onPurchaseComplete : onPurchaseFailed;
 		if (outcome != null)
 		{
 			outcome(item);

@@ -8,7 +8,6 @@ namespace UnityEngine
 	public class GameObject : Object
 	{
 		internal readonly List<Component> components = new List<Component>();
-		internal readonly bool isPrefab;
 		/// <summary>Set by DontDestroyOnLoad: a scene load leaves the object alone.</summary>
 		internal bool keep;
 		private bool active = true;
@@ -22,7 +21,6 @@ namespace UnityEngine
 		internal GameObject(string name, bool prefab)
 		{
 			this.name = name;
-			isPrefab = prefab;
 			attach(new Transform());
 			if (!prefab)
 			{

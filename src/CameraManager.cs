@@ -140,12 +140,11 @@ public class CameraManager : CustomUnitySingleton<CameraManager> {
 	
 	public void zoomIn()
 	{
-			// The guard checks only the value at call time, so repeated taps during a tween can
-			// drive the value below 3 or above 8.
+			// The end value is kept within 3 to 8, so repeated taps during a tween stay in range.
 			if(originalDist>3)
 			{
-				// This is a relative tween of -1 over one second on the field originalDist.
-				HOTween.To(this, 1, "originalDist", -1f, true, EaseType.EaseOutCubic, 0);
+				// This tweens the field originalDist one lower over one second.
+				HOTween.To(this, 1, "originalDist", Mathf.Clamp(originalDist - 1f, 3f, 8f), false, EaseType.EaseOutCubic, 0);
 			}
 	}
 	
@@ -153,7 +152,7 @@ public class CameraManager : CustomUnitySingleton<CameraManager> {
 	{
 			if(originalDist<8)
 			{
-				HOTween.To(this, 1, "originalDist", 1f, true, EaseType.EaseOutCubic, 0);
+				HOTween.To(this, 1, "originalDist", Mathf.Clamp(originalDist + 1f, 3f, 8f), false, EaseType.EaseOutCubic, 0);
 			}
 	}
 	

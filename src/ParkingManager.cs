@@ -149,9 +149,9 @@ public class ParkingManager : CustomUnitySingleton<ParkingManager>
 
     public void carCollision()
     {
-        // Once health reaches zero, further collisions are ignored, so lostGame is scheduled only
-        // once.
-        if (health > 0)
+        // Collisions count only while playing, and once health reaches zero further collisions are
+        // ignored, so lostGame is scheduled only once and never after a win.
+        if (health > 0 && currentState == ParkingState.Game)
         {
             CustomUnitySingleton<LevelUIManager>.Instance.hitCar();
             // The count passed is taken before the decrement: the first hit passes 0, the second 1

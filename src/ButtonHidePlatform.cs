@@ -7,8 +7,8 @@ public class ButtonHidePlatform : MonoBehaviour {
 	void Start () {
 		// With hideOnWeb, the button hides on web builds; without it, the button hides on mobile
 		// builds.
-		if ((hideOnWeb && CustomUnitySingletonPersistent<GameManager>.Instance.gameType == GameManager.GameType.web)
-		   	|| (!hideOnWeb && CustomUnitySingletonPersistent<GameManager>.Instance.gameType == GameManager.GameType.mobile)) {
+		if ((hideOnWeb && GameManager.Instance.gameType == GameManager.GameType.web)
+		   	|| (!hideOnWeb && GameManager.Instance.gameType == GameManager.GameType.mobile)) {
 			gameObject.SetActive(false);
 		}
 	}

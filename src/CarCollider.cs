@@ -14,7 +14,7 @@ public class CarCollider : MonoBehaviour
 			if(velocity > MIN_VELOCITY_VALUE)
 			{
 				// Only impacts above 2 units/s count as a collision for the parking manager.
-				CustomUnitySingleton<ParkingManager>.Instance.carCollision();	
+				ParkingManager.Instance.carCollision();	
 
 				AudioController.Play("CrashHard", collision.contacts[0].point, transform, 1f, 0f, 0f);
 					

@@ -83,7 +83,7 @@ public class Garage : CustomUnitySingleton<Garage> {
 	public bool isCarBought {
 		get {
 			// On web builds, every car counts as bought.
-			return (DataManager.Instance.persistentObject.boughtCars.Count > cIndex && DataManager.Instance.persistentObject.boughtCars[cIndex]) || CustomUnitySingletonPersistent<GameManager>.Instance.gameType == GameManager.GameType.web;
+			return (DataManager.Instance.persistentObject.boughtCars.Count > cIndex && DataManager.Instance.persistentObject.boughtCars[cIndex]) || GameManager.Instance.gameType == GameManager.GameType.web;
 		}
 	}
 	

@@ -25,7 +25,7 @@ public class LevelUIManager : CustomUnitySingleton<LevelUIManager> {
 	// Use this for initialization
 	void Start () {
 		// The stored flag picks the camera: true is free, false is locked.
-		CustomUnitySingleton<CameraManager>.Instance.type = (DataManager.Instance.persistentObject.cameraType) ? CameraManager.GameCameraType.free : CameraManager.GameCameraType.locked;
+		CameraManager.Instance.type = (DataManager.Instance.persistentObject.cameraType) ? CameraManager.GameCameraType.free : CameraManager.GameCameraType.locked;
 		cameraButton.value = DataManager.Instance.persistentObject.cameraType;
 		pausePanel.gameObject.SetActive(false);
 		completePanel.gameObject.SetActive(false);

@@ -32,33 +32,33 @@ public class ParkingManager : CustomUnitySingleton<ParkingManager>
     #endregion
     void Start ()
     {       
-        if (CustomSingleton<DataManager>.Instance.persistentObject.skipIntro)
+        if (DataManager.Instance.persistentObject.skipIntro)
         {
             cinematicIntro.SetActive(false);
-            CustomUnitySingleton<CameraManager>.Instance.gameObject.SetActive(true);
+            CameraManager.Instance.gameObject.SetActive(true);
         }
         else
         {
             cinematicIntro.SetActive(true);
-            CustomUnitySingleton<CameraManager>.Instance.gameObject.SetActive(false);
+            CameraManager.Instance.gameObject.SetActive(false);
         }
-        CustomUnitySingletonPersistent<TransitionManager>.Instance.endCallback = delegate
+        TransitionManager.Instance.endCallback = delegate
         {
             if (	
-				CustomSingleton<DataManager>.Instance.persistentObject.allowAds && 
+				DataManager.Instance.persistentObject.allowAds && 
 				!Application.isWebPlayer && 
-				CustomUnitySingletonPersistent<CustomChartBoostManager>.Instance != null && 
-				CustomUnitySingletonPersistent<CustomChartBoostManager>.Instance.isInitialized
+				CustomChartBoostManager.Instance != null && 
+				CustomChartBoostManager.Instance.isInitialized
 			)            
 				{
-				CustomUnitySingletonPersistent<CustomChartBoostManager>.Instance.ShowInterstitialAd();
+				CustomChartBoostManager.Instance.ShowInterstitialAd();
 			}
-            if (CustomSingleton<DataManager>.Instance.persistentObject.skipIntro)
+            if (DataManager.Instance.persistentObject.skipIntro)
             {
                 cinematicComplete();
                 // The flag is cleared after use, so the next load plays the intro unless it is set
                 // again.
-                CustomSingleton<DataManager>.Instance.persistentObject.skipIntro = false;
+                DataManager.Instance.persistentObject.skipIntro = false;
             }
         };
     }
@@ -67,15 +67,15 @@ public class ParkingManager : CustomUnitySingleton<ParkingManager>
     public void cinematicComplete()
     {
         cinematicIntro.SetActive(false);
-        CustomUnitySingleton<CameraManager>.Instance.gameObject.SetActive(true);
-        if (!isTutorialDone && CustomUnitySingletonPersistent<GameManager>.Instance.gameType == GameManager.GameType.web)
+        CameraManager.Instance.gameObject.SetActive(true);
+        if (!isTutorialDone && GameManager.Instance.gameType == GameManager.GameType.web)
         {
-            CustomUnitySingleton<LevelUIManager>.Instance.startTutorial();
+            LevelUIManager.Instance.startTutorial();
             isTutorialDone = true;
         }
         else
         {
-            CustomUnitySingleton<LevelUIManager>.Instance.startTimer();
+            LevelUIManager.Instance.startTimer();
         }
     }
     /// <summary>
@@ -84,7 +84,7 @@ public class ParkingManager : CustomUnitySingleton<ParkingManager>
     static bool isTutorialDone = false;
     public void tutorialDone()
     {
-        CustomUnitySingleton<LevelUIManager>.Instance.startTimer();
+        LevelUIManager.Instance.startTimer();
     }
 
 
@@ -114,7 +114,7 @@ public class ParkingManager : CustomUnitySingleton<ParkingManager>
 	                    // Leaving the Game state stops these checks, so winGame is scheduled only
 	                    // once.
 	                    currentState = ParkingState.Win;
-	                    CustomUnitySingleton<LevelUIManager>.Instance.Invoke("winGame",UI_WIN_DELAY);
+	                    LevelUIManager.Instance.Invoke("winGame",UI_WIN_DELAY);
 	                }
 	                else
 	                {
@@ -153,16 +153,16 @@ public class ParkingManager : CustomUnitySingleton<ParkingManager>
         // ignored, so lostGame is scheduled only once and never after a win.
         if (health > 0 && currentState == ParkingState.Game)
         {
-            CustomUnitySingleton<LevelUIManager>.Instance.hitCar();
+            LevelUIManager.Instance.hitCar();
             // The count passed is taken before the decrement: the first hit passes 0, the second 1
             // and the third 2.
-            CustomUnitySingleton<LevelUIManager>.Instance.lifeLost(MAX_HEALTH - health);
+            LevelUIManager.Instance.lifeLost(MAX_HEALTH - health);
             health--;
 
             if (health <= 0)
             {
                 currentState = ParkingState.Lose;
-                CustomUnitySingleton<LevelUIManager>.Instance.Invoke("lostGame", UI_WIN_DELAY);
+                LevelUIManager.Instance.Invoke("lostGame", UI_WIN_DELAY);
             }
         }
     }

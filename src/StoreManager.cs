@@ -40,7 +40,7 @@ public class StoreManager : CustomUnitySingletonPersistent<StoreManager>
 
             if (count > 0)
             {
-                CustomSingleton<DataManager>.Instance.buyNewCar(i - 1);
+                DataManager.Instance.buyNewCar(i - 1);
             }
         }
 
@@ -48,7 +48,7 @@ public class StoreManager : CustomUnitySingletonPersistent<StoreManager>
 
         // This is overwritten on every successful restore, so ads are turned back on when no
         // remove-ads purchase is found.
-        CustomSingleton<DataManager>.Instance.persistentObject.allowAds = !(Unibiller.GetPurchaseCount(remove) > 0);
+        DataManager.Instance.persistentObject.allowAds = !(Unibiller.GetPurchaseCount(remove) > 0);
     }
     #region MenuStore
 
@@ -68,9 +68,9 @@ public class StoreManager : CustomUnitySingletonPersistent<StoreManager>
         // panel. callBackComplete is called without a null check and must be given.
         this.storeUtil.initiatePurchaseAction("com.calnenia.skill3dparkingpolicestation.car" + (index + 1), delegate
         {
-            CustomSingleton<DataManager>.Instance.buyNewCar(index);
+            DataManager.Instance.buyNewCar(index);
 
-            CustomUnitySingletonPersistent<AnalyticsManager>.Instance.sendTransaction("PurchaseCar", "BuyNewCar" + (index + 1), "Pack" + (index + 1), 1, 1, 0.99, 0.29);
+            AnalyticsManager.Instance.sendTransaction("PurchaseCar", "BuyNewCar" + (index + 1), "Pack" + (index + 1), 1, 1, 0.99, 0.29);
 
             callBackComplete();
 
@@ -99,9 +99,9 @@ public class StoreManager : CustomUnitySingletonPersistent<StoreManager>
         // One product id covers every level. The pack and level only reach analytics.
         this.storeUtil.initiatePurchaseAction("com.calnenia.skill3dparkingpolicestation.skiplevel", delegate
         {
-            CustomSingleton<DataManager>.Instance.onPurchase();
+            DataManager.Instance.onPurchase();
 
-            CustomUnitySingletonPersistent<AnalyticsManager>.Instance.sendTransaction("PurchaseSkipLevel", "BuySkipLevelSKU_Pack" + (packIndex) + "_Level" + (levelIndex), "Pack" + (packIndex) + "_Level" + (levelIndex), 1, 1, 0.99, 0.29);
+            AnalyticsManager.Instance.sendTransaction("PurchaseSkipLevel", "BuySkipLevelSKU_Pack" + (packIndex) + "_Level" + (levelIndex), "Pack" + (packIndex) + "_Level" + (levelIndex), 1, 1, 0.99, 0.29);
 
             callBackComplete();
 
@@ -129,11 +129,11 @@ public class StoreManager : CustomUnitySingletonPersistent<StoreManager>
         {
             // Ads are switched off before the caller's callback runs, so the callback already sees
             // the new setting.
-            CustomSingleton<DataManager>.Instance.persistentObject.allowAds = false;
+            DataManager.Instance.persistentObject.allowAds = false;
 
-            CustomSingleton<DataManager>.Instance.onPurchase();
+            DataManager.Instance.onPurchase();
 
-            CustomUnitySingletonPersistent<AnalyticsManager>.Instance.sendTransaction("PurchaseRemoveAds", "PurchaseRemoveAdsSKU", "PurchaseRemoveAds", 1, 1, 0.99, 0.29);
+            AnalyticsManager.Instance.sendTransaction("PurchaseRemoveAds", "PurchaseRemoveAdsSKU", "PurchaseRemoveAds", 1, 1, 0.99, 0.29);
 
             callBackComplete();
 

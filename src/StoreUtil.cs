@@ -196,6 +196,6 @@ public class StoreUtil
 
         // Forwards the result to the store manager, which applies the restored cars and the ad
         // setting.
-        CustomUnitySingletonPersistent<StoreManager>.Instance.onTransactionsRestored(result);
+        StoreManager.Instance.onTransactionsRestored(result);
     }
 }

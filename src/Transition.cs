@@ -13,7 +13,7 @@ public class Transition : MonoBehaviour {
 		// One frame on, the new scene's Start methods have run.
 		yield return null;
 		
-		TransitionManager manager = CustomUnitySingletonPersistent<TransitionManager>.Instance;
+		TransitionManager manager = TransitionManager.Instance;
 		System.Action callback = manager.endCallback;
 		manager.endCallback = null;
 		if (callback != null) {

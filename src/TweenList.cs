@@ -25,7 +25,7 @@ public class TweenList : MonoBehaviour
         // Groups register in Start, so play calls made earlier find nothing.
         foreach (var customTween in localTweens)
         {
-            CustomUnitySingleton<TweenManger>.Instance.addTween(customTween);
+            TweenManger.Instance.addTween(customTween);
         }
     }
 }

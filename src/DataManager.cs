@@ -51,7 +51,7 @@ public class DataManager : CustomSingleton<DataManager>
 	
 	public int currentLevelNormal
 	{
-		get{return currentPack*12 + currentLevel;}
+		get{return currentPack*PersistentObjectData.maxLevels + currentLevel;}
 	}
 	
 	public void saveProgress(bool hasToSave = true)
@@ -150,9 +150,9 @@ public class DataManager : CustomSingleton<DataManager>
 
 	public void onPurchase() 
 	{
-		if(persistentObject.analyticsUserType == "Free")
+		if(persistentObject.analyticsUserType == PersistentObjectData.USER_FREE)
 		{
-		persistentObject.analyticsUserType = "Paid";
+		persistentObject.analyticsUserType = PersistentObjectData.USER_PAID;
 		AnalyticsManager.sendEventHit("UserType", "UserPaid");
 		}
 	}

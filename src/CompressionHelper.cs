@@ -15,7 +15,7 @@ using ICSharpCode.SharpZipLib.Zip.Compression.Streams;
 				case "ZipStream":
 					BinaryWriter wr = new BinaryWriter(strm);
 					DeflaterOutputStream dstrm = new DeflaterOutputStream(strm);
-					wr.Write((int)data.Length);
+					wr.Write(data.Length);
 					dstrm.Write(data, 0, data.Length);
 					dstrm.Flush();
 					dstrm.Close();

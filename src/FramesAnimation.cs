@@ -23,11 +23,10 @@ public class FramesAnimation : MonoBehaviour {
 		// Frames only advance with more than one texture and a set direction.
 		if (mActive && textures.Length > 1 && direction != 0) {
 			mDelta += RealTime.deltaTime;
-			float rate = delay;
-			if (rate <= mDelta) {
+			if (delay <= mDelta) {
 				// The leftover time carries into the next frame, so timing does not drift; a delay
 				// of zero or less advances one frame per update.
-				mDelta = (rate > 0f) ? mDelta - rate : 0f;
+				mDelta = (delay > 0f) ? mDelta - delay : 0f;
 				mIndex += direction;
 				// Reverse play ends below the first frame, so frame 0 is shown before it wraps or
 				// stops.

@@ -36,10 +36,10 @@ public class DataManager : CustomSingleton<DataManager>
 		{
 			if(_persistentObject == null)
 			{
-				string m_Data = PlayerPrefs.GetString(PERSISTENT_DATA_TAG);
+				string data = PlayerPrefs.GetString(PERSISTENT_DATA_TAG);
 				
-				if(!string.IsNullOrEmpty(m_Data))
-					using(Stream s = generateStreamFromString(m_Data))
+				if(!string.IsNullOrEmpty(data))
+					using(Stream s = generateStreamFromString(data))
 						_persistentObject = (PersistentObjectData)UnitySerializer.JSONDeserialize(s);
 				else
 					_persistentObject = new PersistentObjectData();

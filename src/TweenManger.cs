@@ -23,12 +23,12 @@ public class TweenManger : CustomUnitySingleton<TweenManger> {
 
                 foreach (var go in customTween.tweens)
                 {
-                    var aL = go.GetComponents<UITweener>();    
-                    foreach (var item in aL)
+                    var tweeners = go.GetComponents<UITweener>();    
+                    foreach (var item in tweeners)
                     {
                         // A GameObject with a single UITweener is always included whatever its
                         // group; with several, only those matching tweenGroup are kept.
-                        if (item.tweenGroup == customTween.tweenGroup || aL.Length == 1)
+                        if (item.tweenGroup == customTween.tweenGroup || tweeners.Length == 1)
                             customTween.listTween.Add(item);
                     }
                 }

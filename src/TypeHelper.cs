@@ -10,8 +10,7 @@ public static class TypeHelper {
 	/// Never returns null: when the member, parameter or object's type lacks the attribute, a fresh
 	/// default instance is returned.
 	/// </summary>
-	public static T Attribute<T>(this object o) where T : Attribute
-		, new() {
+	public static T Attribute<T>(this object o) where T : Attribute, new() {
 		if (o is System.Reflection.MemberInfo) {
 			T existing = ((System.Reflection.MemberInfo)o).GetCustomAttributes(typeof(T), false).FirstOrDefault() as T;
 			if (existing == null) {

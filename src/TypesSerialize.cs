@@ -4,8 +4,8 @@ using System.Linq;
 using System.Reflection;
 
 public class TypesSerialize {
-	static                                                      Dictionary<Type, List<Type>> _types                = new Dictionary<Type, List<Type>>();
-	static                             Dictionary<Assembly, bool> _requiredAssemblies = new Dictionary<Assembly, bool>();
+	static Dictionary<Type, List<Type>> _types = new Dictionary<Type, List<Type>>();
+	static Dictionary<Assembly, bool> _requiredAssemblies = new Dictionary<Assembly, bool>();
 
 	/// <summary>
 	/// Results are cached per attribute type until Refresh clears the cache; only attributes
